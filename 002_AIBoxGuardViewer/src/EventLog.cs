@@ -31,8 +31,8 @@ namespace AIBoxGuardViewer
 
         public static List<string> CamNames = new List<string>();
 
-        static readonly string DirEvent = Application.StartupPath + "\\Log\\Event";
-        static readonly string DirSnapshot = DirEvent + "\\Snapshot";
+        static readonly string DirEvent = Path.Combine(Application.StartupPath, "Log", "Event");
+        static readonly string DirSnapshot = Path.Combine(DirEvent, "Snapshot");
         static readonly string LogFileString = "EventLog_";
 
         static readonly SemaphoreSlim SaveSemapore = new SemaphoreSlim(1, 1);
@@ -120,7 +120,7 @@ namespace AIBoxGuardViewer
 
                 if (info.Bmp != null)
                 {
-                    imgFile = DirSnapshot + "\\" + imgfile;
+                    imgFile = Path.Combine(DirSnapshot, imgfile);
                     info.Bmp.Save(imgFile, ImageFormat.Jpeg);
                 }
 
@@ -242,7 +242,7 @@ namespace AIBoxGuardViewer
                                 var imgfile = string.IsNullOrEmpty(ss[6]) ? "" : ss[6];
                                 if (!string.IsNullOrEmpty(imgfile))
                                 {
-                                    info.ImgFile = $@"{DirSnapshot}\{imgfile}";
+                                    info.ImgFile = Path.Combine(DirSnapshot, imgfile);
                                 }
 
                                 list.Add(info);

@@ -14,7 +14,7 @@ namespace AIBoxGuardViewer
             // リストビュー
             this.ListViewUsers.Columns.Add("ユーザーID", 140);
             this.ListViewUsers.Columns.Add("種別", 60);
-            BtnAdd.Enabled = ChkAutoLogin.Enabled = UserFunc.LoginUser.Perm >= UserFunc.Permisson.Manager;
+            BtnAdd.Enabled = ChkAutoLogin.Enabled = UserFunc.LoginUser.Perm >= UserFunc.Permisson.Admin;
         }
 
         private void FormSetUser_Load(object sender, EventArgs e)
@@ -112,7 +112,7 @@ namespace AIBoxGuardViewer
                         Users[ListViewUsers.SelectedIndices[0]] = frm.UInfo;
 
 
-                        if (UserFunc.LoginUser.Perm >= UserFunc.Permisson.Manager)
+                        if (UserFunc.LoginUser.Perm >= UserFunc.Permisson.Admin)
                         {
                             ChkAutoLogin_CheckedChanged(null, null);
                         }
@@ -169,7 +169,7 @@ namespace AIBoxGuardViewer
                 }
 
                 var tInfo = ((UserFunc.Userinfo)this.ListViewUsers.SelectedItems[0].Tag);
-                if (UserFunc.LoginUser.Perm >= UserFunc.Permisson.Manager)
+                if (UserFunc.LoginUser.Perm >= UserFunc.Permisson.Admin)
                 {
                     BtnEdit.Enabled = true;
                     BtnDel.Enabled = !tInfo.Uid.Equals(UserFunc.LoginUserID);
@@ -201,7 +201,7 @@ namespace AIBoxGuardViewer
             try
             {
                 CmbAutoLoginUid.Enabled = (ChkAutoLogin.Checked &&
-                    UserFunc.LoginUser.Perm >= UserFunc.Permisson.Manager);
+                    UserFunc.LoginUser.Perm >= UserFunc.Permisson.Admin);
                 if (ChkAutoLogin.Checked)
                 {
                     CmbAutoLoginUid.Items.Clear();
