@@ -162,7 +162,7 @@ namespace FFMpegWrap
             try
             {
                 var psi = new ProcessStartInfo("ffmpeg",
-                    $"-nostdin -loglevel error {InputOptions()}-i \"{Url}\" -an -f rawvideo -pix_fmt bgr24 -s {Width}x{Height} pipe:1")
+                    $"-nostdin -loglevel error {InputOptions()}-i \"{Url}\" -an -vsync passthrough -f rawvideo -pix_fmt bgr24 -s {Width}x{Height} pipe:1")
                 {
                     UseShellExecute = false,
                     RedirectStandardOutput = true,
@@ -193,6 +193,15 @@ namespace FFMpegWrap
 
         private void DecodeLoop(Stream stream, int timeoutMs, bool playAtFrameRate)
         {
+            // 一定時間データが来なければデコーダーを終了させ、読み込みを抜ける
+            var lastData = DateTime.Now;
+            var watchdog = new Timer(_ =>
+            {
+                if (StopRequested || (DateTime.Now - lastData).TotalMilliseconds > timeoutMs)
+                {
+                    KillDecoder();
+                }
+            }, null, 100, 100);
             try
             {
                 int frameSize = Width * Height * 3;
@@ -202,26 +211,19 @@ namespace FFMpegWrap
                 while (!StopRequested)
                 {
                     int filled = 0;
-                    var waitStart = DateTime.Now;
                     while (filled < frameSize)
                     {
-                        Task<int> read = stream.ReadAsync(frame, filled, frameSize - filled);
-                        while (!read.Wait(50))
-                        {
-                            if (StopRequested || (DateTime.Now - waitStart).TotalMilliseconds > timeoutMs)
-                            {
-                                return;
-                            }
-                        }
-                        if (read.Result <= 0)
+                        int n = stream.Read(frame, filled, frameSize - filled);
+                        if (n <= 0)
                         {
                             return;
                         }
-                        filled += read.Result;
+                        filled += n;
                     }
 
                     while (_FrameDecoded && !StopRequested)
                     {
+                        lastData = DateTime.Now;
                         Thread.Sleep(1);
                     }
                     if (playAtFrameRate)
@@ -239,6 +241,7 @@ namespace FFMpegWrap
                     }
                     Marshal.Copy(frame, 0, FrameBuf, frameSize);
                     _FrameDecoded = true;
+                    lastData = DateTime.Now;
                 }
             }
             catch (Exception)
@@ -246,7 +249,22 @@ namespace FFMpegWrap
             }
             finally
             {
+                watchdog.Dispose();
                 _ThreadStopped = true;
+            }
+        }
+
+        private void KillDecoder()
+        {
+            try
+            {
+                if (Decoder != null && !Decoder.HasExited)
+                {
+                    Decoder.Kill();
+                }
+            }
+            catch (Exception)
+            {
             }
         }
 
@@ -275,15 +293,9 @@ namespace FFMpegWrap
         {
             try
             {
-                if (Decoder != null)
-                {
-                    if (!Decoder.HasExited)
-                    {
-                        Decoder.Kill();
-                    }
-                    Decoder.Dispose();
-                    Decoder = null;
-                }
+                KillDecoder();
+                Decoder?.Dispose();
+                Decoder = null;
                 return 0;
             }
             catch (Exception)
@@ -294,7 +306,7 @@ namespace FFMpegWrap
 
         private string InputOptions()
         {
-            return Url.StartsWith("rtsp://", StringComparison.OrdinalIgnoreCase) ? "-rtsp_transport tcp " : "";
+            return Url.StartsWith("rtsp://", StringComparison.OrdinalIgnoreCase) ? "-rtsp_transport tcp -fpsprobesize 1 " : "";
         }
     }
 }
