@@ -1,0 +1,2 @@
+@echo off
+netsh advfirewall firewall delete rule name="AIBoxGuardViewer"

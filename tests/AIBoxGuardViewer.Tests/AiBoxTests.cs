@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Xunit;
+
+namespace AIBoxGuardViewer.Tests
+{
+    [Collection("AiBox")]
+    public class AiBoxTests
+    {
+        public AiBoxTests()
+        {
+            AiBoxFixture.UseSettings();
+            UserFunc.Users = new List<UserFunc.Userinfo> { new UserFunc.Userinfo { Uid = "admin", Pass = "Secret123" } };
+            UserFunc.LoginUser = UserFunc.Users[0];
+        }
+
+        [Fact]
+        public void ApiReadsSystemInfoAndSwitchesArmAndRelay()
+        {
+            // UIを使わないテストなので、スレッドプール上で待つ
+            Task.Run(async () =>
+            {
+                var api = new APIFunc();
+                Assert.True(api.InitClient());
+                var (code, info) = await api.GetSystemInfo();
+                Assert.Equal(HttpStatusCode.OK, code);
+                Assert.Equal(("SE-AIBOX-08A", AiBoxFixture.Mac), (info.model, info.mac));
+
+                foreach (var arm in new[] { true, false })
+                {
+                    Assert.Equal(HttpStatusCode.OK, await api.SetDisarmStatus(5, arm));
+                    Assert.Equal(arm ? "arm" : "disarm", (await api.GetDisarmStatus()).Item2.channels[4]);
+                    Assert.Equal(HttpStatusCode.OK, await api.SetRelayStatus(1, arm));
+                    Assert.Equal(arm ? "1" : "0", (await api.GetRelayStatus()).Item2.Single());
+                }
+
+                var (namesCode, names) = await api.GetSnapshotImages();
+                Assert.Equal(8, names.Length);
+                Assert.Equal("null", names[1]);
+                var (snapCode, bmp) = await api.GetSnapshots(names[0]);
+                Assert.Equal((HttpStatusCode.OK, 320), (snapCode, bmp.Width));
+            }).GetAwaiter().GetResult();
+        }
+
+        [Fact]
+        public void ConnectionTestShowsModelAndMac()
+        {
+            using (var form = new FormSetApl())
+            {
+                Ui.Show(form);
+                Ui.Find<TextBox>(form, "TxtBoxMac").Text = "";
+                var boxes = Ui.MessageBoxes(() => Ui.Find<Button>(form, "BtnConnect").PerformClick(), 1);
+                Assert.StartsWith("SECURE AI BOXとの接続に成功しました。", boxes.Single());
+                Assert.Contains("model: SE-AIBOX-08A", boxes[0]);
+                Assert.Equal(AiBoxFixture.Mac, Ui.Find<TextBox>(form, "TxtBoxMac").Text);
+
+                Ui.Find<NumericUpDown>(form, "NumAIBoxPort").Value = AiBoxFixture.Port + 1;
+                boxes = Ui.MessageBoxes(() => Ui.Find<Button>(form, "BtnConnect").PerformClick(), 1);
+                Assert.StartsWith("SECURE AI BOXとの接続に失敗しました。", boxes.Single());
+                Assert.Equal("", Ui.Find<TextBox>(form, "TxtBoxMac").Text);
+            }
+        }
+
+        [Fact]
+        public void PushedEventAndAlarmInputReachTheEventList()
+        {
+            using (var form = new FormMain())
+            {
+                var list = Ui.Find<ListView>(form, "ListViewEvent");
+                Func<string, ListViewItem> row = name => list.Items.Cast<ListViewItem>().FirstOrDefault(i => i.SubItems[4].Text == name);
+                Ui.Show(form);
+                Assert.True(Ui.Pump(() => row("AI BOX接続成功") != null && Ui.Find<Label>(form, "LblAlarmCh2").Text == "OFF"));
+
+                Task<string> push = Task.Run(() => AiBoxFixture.Command("event --ch 1 --name 侵入検知"));
+                Assert.True(Ui.Pump(() => row("侵入検知") != null && push.IsCompleted));
+                Assert.Equal("200", push.Result);
+                var info = (EventLog.LogInfo)row("侵入検知").Tag;
+                Assert.Equal((EventLog.Kinds.AbAction, 1, "カメラ1"), (info.Kind, info.Ch, info.CamName));
+                Assert.True(File.Exists(info.ImgFile));
+                Assert.True(Ui.Find<Button>(form, "BtnBuzStop").Enabled);
+
+                Task.Run(() => AiBoxFixture.Command("alarmin --id 2 --state on")).Wait();
+                Assert.True(Ui.Pump(() => row("入力状態切替 OFF→ON") != null));
+                Assert.Equal("ON", Ui.Find<Label>(form, "LblAlarmCh2").Text);
+                Task.Run(() => AiBoxFixture.Command("alarmin --id 2 --state off")).Wait();
+
+                form.DialogResult = DialogResult.Retry;
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void SingleViewShowsTheLiveStream()
+        {
+            using (var form = new Form { Size = new System.Drawing.Size(400, 300) })
+            {
+                var pic = new ExPictureBoxSingle(0, null) { Dock = DockStyle.Fill };
+                form.Controls.Add(pic);
+                Ui.Show(form);
+                pic.DoConnect = true;
+                pic.ConnectCam();
+                Assert.True(Ui.Pump(() => pic.Image != null));
+                Assert.Equal(320, pic.Image.Width);
+                pic.DisconnectCameraAsync();
+                Assert.True(Ui.Pump(() => pic.Image == null));
+            }
+        }
+
+        [Fact]
+        public void SingleViewLogsWhenTheStreamCannotOpen()
+        {
+            AplSet.Xd.AIBoxRtspPort = 1;
+            string log = Path.Combine(Application.StartupPath, "Log", "System", $"Log_{DateTime.Now:yyyyMMdd}.txt");
+            using (var form = new Form())
+            {
+                var pic = new ExPictureBoxSingle(0, null) { Idx = 3 };
+                form.Controls.Add(pic);
+                Ui.Show(form);
+                pic.ConnectCam();
+                Assert.True(Ui.Pump(() => File.Exists(log) && File.ReadAllText(log).Contains("RTSP処理エラー(CH:4) ファイルがオープンできませんでした。")));
+                Assert.Null(pic.Image);
+                pic.DisconnectCameraAsync();
+                Ui.Pump(() => false, 500);
+            }
+        }
+
+        [Fact]
+        public void EventClipIsPreparedAndDownloaded()
+        {
+            // UIを使わないテストなので、スレッドプール上で待つ
+            Task.Run(async () =>
+            {
+                AiBoxFixture.Command("event --ch 1 --name 録画確認");
+                var api = new APIFunc();
+                Assert.True(api.InitClient());
+                var result = await api.GetEventInfo(1, DateTime.UtcNow.AddHours(9));
+                Assert.NotNull(result);
+                Assert.Equal(("1", "録画確認"), (result.Ch, result.EventName));
+                Assert.True(result.DtVideoStart < result.DtVideoStop);
+
+                var (code, taskId) = await api.RequestMergedVideoClip(result.Ch, result.DtVideoStart, result.DtVideoStop);
+                Assert.Equal(HttpStatusCode.OK, code);
+                int status = 1;
+                Newtonsoft.Json.Linq.JObject body = null;
+                for (int i = 0; i < 100 && status == 1; i++)
+                {
+                    await Task.Delay(200);
+                    (_, status, body) = await api.GetTaskStatus(taskId);
+                }
+                Assert.Equal(0, status);
+                Assert.True(api.GetPreparedFileName(body, out string file));
+                string tmp = Path.GetTempFileName();
+                Assert.Equal(HttpStatusCode.OK, await api.DownloadVideoFile(file, tmp));
+                Assert.True(new FileInfo(tmp).Length > 0);
+                File.Delete(tmp);
+            }).GetAwaiter().GetResult();
+        }
+    }
+}

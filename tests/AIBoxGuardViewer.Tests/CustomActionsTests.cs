@@ -1,0 +1,31 @@
+using System;
+using System.Collections;
+using System.Configuration.Install;
+using System.IO;
+using Xunit;
+
+namespace AIBoxGuardViewer.Tests
+{
+    public class CustomActionsTests
+    {
+        [Fact]
+        public void InstallRunsTheFirewallScriptThroughTheInterpreter()
+        {
+            string bin = Path.Combine(AiBoxFixture.Root, "stubs", "bin");
+            Environment.SetEnvironmentVariable("PATH", bin + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            string dir = Path.Combine(Path.GetTempPath(), "customactions_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.Copy(Path.Combine(AiBoxFixture.Root, "002_AIBoxGuardViewer", "firewall_add.bat"), Path.Combine(dir, "firewall_add.bat"));
+            var installer = new CustomActions.CustomActions { Context = new InstallContext() };
+            installer.Context.Parameters["targetdir"] = dir;
+
+            Assert.Empty(Ui.MessageBoxes(() => installer.Install(new Hashtable())));
+
+            File.Delete(Path.Combine(dir, "firewall_add.bat"));
+            var boxes = Ui.MessageBoxes(() => installer.Install(new Hashtable()), 1);
+            Assert.StartsWith("bat処理中にエラーが発生しました。", boxes[0]);
+            Assert.Contains("firewall_add.bat", boxes[0]);
+            Directory.Delete(dir, true);
+        }
+    }
+}
