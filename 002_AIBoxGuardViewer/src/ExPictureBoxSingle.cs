@@ -328,33 +328,7 @@ namespace AIBoxGuardViewer
                                     // takes it over and disposes of it after SetImage. Hidden
                                     // boxes skip the copy, but the frame is still marked as
                                     // consumed below.
-                                    var bmp = new Bitmap(iSize.Width, iSize.Height, PixelFormat.Format24bppRgb);
-                                    System.Drawing.Imaging.BitmapData bmpdat = bmp.LockBits(
-                                        new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Height),
-                                        System.Drawing.Imaging.ImageLockMode.WriteOnly,
-                                        bmp.PixelFormat);
-                                    try {
-                                        IntPtr nptr = FFmpegFunc.GetFrameDatPtr();
-                                        if (nptr != IntPtr.Zero) {
-                                            // Each pixel is 3 bytes in Format24bppRgb, and the
-                                            // source rows are read as tightly packed while the
-                                            // bitmap rows are Stride apart, so rows are copied one
-                                            // at a time. For example, a width of 641 gives Len
-                                            // 1923, while GDI+ pads Stride to 1924.
-                                            int Len = bmpdat.Width * 3;
-                                            byte[] WorkBuf = new byte[Len];
-                                            for (int iRow = 0; iRow < bmpdat.Height; iRow++) {
-                                                IntPtr nptr1 = nptr + iRow * Len;
-                                                IntPtr nptr2 = bmpdat.Scan0 + iRow * bmpdat.Stride;
-                                                Marshal.Copy(nptr1, WorkBuf, 0, WorkBuf.Length);
-                                                Marshal.Copy(WorkBuf, 0, nptr2, WorkBuf.Length);
-                                            }
-                                        }
-                                    } catch (Exception ex) {
-                                        CommonFunc.ErrLogWrite(ex);
-                                    } finally {
-                                        bmp.UnlockBits(bmpdat);
-                                    }
+                                    var bmp = CopyFrame(FFmpegFunc, iSize);
 
                                     if (!ProcNewFrameThreadStop) {
                                         try {
@@ -415,6 +389,41 @@ namespace AIBoxGuardViewer
             } while (!ProcNewFrameThreadStop);
 
             ProcNewFrameThreadStopped = true;
+        }
+
+        /// <summary>
+        /// Copies the decoded frame into a new Format24bppRgb bitmap of the given size.
+        /// </summary>
+        internal static Bitmap CopyFrame(FFMpegWrap.FFMpegFunc FFmpegFunc, Size iSize)
+        {
+            var bmp = new Bitmap(iSize.Width, iSize.Height, PixelFormat.Format24bppRgb);
+            System.Drawing.Imaging.BitmapData bmpdat = bmp.LockBits(
+                new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Height),
+                System.Drawing.Imaging.ImageLockMode.WriteOnly,
+                bmp.PixelFormat);
+            try {
+                IntPtr nptr = FFmpegFunc.GetFrameDatPtr();
+                if (nptr != IntPtr.Zero) {
+                    // Each pixel is 3 bytes in Format24bppRgb, and the
+                    // source rows are read as tightly packed while the
+                    // bitmap rows are Stride apart, so rows are copied one
+                    // at a time. For example, a width of 641 gives Len
+                    // 1923, while GDI+ pads Stride to 1924.
+                    int Len = bmpdat.Width * 3;
+                    byte[] WorkBuf = new byte[Len];
+                    for (int iRow = 0; iRow < bmpdat.Height; iRow++) {
+                        IntPtr nptr1 = nptr + iRow * Len;
+                        IntPtr nptr2 = bmpdat.Scan0 + iRow * bmpdat.Stride;
+                        Marshal.Copy(nptr1, WorkBuf, 0, WorkBuf.Length);
+                        Marshal.Copy(WorkBuf, 0, nptr2, WorkBuf.Length);
+                    }
+                }
+            } catch (Exception ex) {
+                CommonFunc.ErrLogWrite(ex);
+            } finally {
+                bmp.UnlockBits(bmpdat);
+            }
+            return bmp;
         }
 
         private void LogWrite(string str)

@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
-using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -159,23 +157,7 @@ namespace AIBoxGuardViewer
                     }
                     else if (FFmpegFunc.FrameDecoded)
                     {
-                        var bmp = new Bitmap(iSize.Width, iSize.Height, PixelFormat.Format24bppRgb);
-                        BitmapData bmpdat = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.WriteOnly, bmp.PixelFormat);
-                        try
-                        {
-                            IntPtr nptr = FFmpegFunc.GetFrameDatPtr();
-                            int Len = bmpdat.Width * 3;
-                            byte[] WorkBuf = new byte[Len];
-                            for (int iRow = 0; iRow < bmpdat.Height; iRow++)
-                            {
-                                Marshal.Copy(nptr + iRow * Len, WorkBuf, 0, Len);
-                                Marshal.Copy(WorkBuf, 0, bmpdat.Scan0 + iRow * bmpdat.Stride, Len);
-                            }
-                        }
-                        finally
-                        {
-                            bmp.UnlockBits(bmpdat);
-                        }
+                        var bmp = ExPictureBoxSingle.CopyFrame(FFmpegFunc, iSize);
                         FFmpegFunc.FrameDecoded = false;
 
                         FrameShowing = true;
@@ -222,11 +204,11 @@ namespace AIBoxGuardViewer
         {
             try
             {
-                if (PlayThread != null && PlayThread.IsAlive && PlayPause)
+                if (PlayThread != null && PlayThread.IsAlive)
                 {
                     PlayPause = false;
                 }
-                else if (PlayThread == null || !PlayThread.IsAlive)
+                else
                 {
                     StartPlayback();
                 }
