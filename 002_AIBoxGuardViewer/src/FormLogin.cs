@@ -8,7 +8,6 @@ namespace AIBoxGuardViewer
         public FormLogin()
         {
             InitializeComponent();
-            Text = AplSet.AplName;
         }
 
         // テキストボックス テキスト変更

@@ -22,7 +22,6 @@ namespace AIBoxGuardViewer
         {
             InitializeComponent();
             Result = result;
-            Text = AplSet.AplName;
             LblEventInfo.Text = string.Format("日時：{0:yyyy/MM/dd HH:mm:ss}    CH：{1}    カメラ名：{2}", time, ch, camName);
             BtnPlay.Enabled = BtnBrk.Enabled = BtnStop.Enabled = false;
         }

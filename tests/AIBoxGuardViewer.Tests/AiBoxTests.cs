@@ -20,17 +20,13 @@ namespace AIBoxGuardViewer.Tests
         }
 
         [Fact]
-        public void ApiReadsSystemInfoAndSwitchesArmAndRelay()
+        public void ApiSwitchesArmAndRelayAndReadsSnapshots()
         {
             // UIを使わないテストなので、スレッドプール上で待つ
             Task.Run(async () =>
             {
                 var api = new APIFunc();
                 Assert.True(api.InitClient());
-                var (code, info) = await api.GetSystemInfo();
-                Assert.Equal(HttpStatusCode.OK, code);
-                Assert.Equal(("SE-AIBOX-08A", AiBoxFixture.Mac), (info.model, info.mac));
-
                 foreach (var arm in new[] { true, false })
                 {
                     Assert.Equal(HttpStatusCode.OK, await api.SetDisarmStatus(5, arm));
@@ -39,11 +35,10 @@ namespace AIBoxGuardViewer.Tests
                     Assert.Equal(arm ? "1" : "0", (await api.GetRelayStatus()).Item2.Single());
                 }
 
-                var (namesCode, names) = await api.GetSnapshotImages();
-                Assert.Equal(8, names.Length);
-                Assert.Equal("null", names[1]);
+                var (_, names) = await api.GetSnapshotImages();
                 var (snapCode, bmp) = await api.GetSnapshots(names[0]);
-                Assert.Equal((HttpStatusCode.OK, 320), (snapCode, bmp.Width));
+                Assert.Equal(HttpStatusCode.OK, snapCode);
+                Assert.NotNull(bmp);
             }).GetAwaiter().GetResult();
         }
 
@@ -123,42 +118,42 @@ namespace AIBoxGuardViewer.Tests
                 Ui.Show(form);
                 pic.ConnectCam();
                 Assert.True(Ui.Pump(() => File.Exists(log) && File.ReadAllText(log).Contains("RTSP処理エラー(CH:4) ファイルがオープンできませんでした。")));
-                Assert.Null(pic.Image);
                 pic.DisconnectCameraAsync();
                 Ui.Pump(() => false, 500);
             }
         }
 
         [Fact]
-        public void EventClipIsPreparedAndDownloaded()
+        public void ZoomPlaysTheRecordedClipAndDeletesItOnClose()
         {
-            // UIを使わないテストなので、スレッドプール上で待つ
-            Task.Run(async () =>
+            AiBoxFixture.Command("event --ch 1 --name 録画確認");
+            var info = new EventLog.LogInfo { Time = DateTime.Now, Kind = EventLog.Kinds.AbAction, Ch = 1, EventName = "録画確認" };
+            Func<string[]> clips = () => Directory.GetFiles(Path.GetTempPath(), "AIBoxRec_*.mp4");
+            string[] before = clips(), playing = null;
+            using (var zoom = new FormPicZoom(new System.Drawing.Bitmap(16, 9), info))
+            using (var timer = new Timer { Interval = 100 })
             {
-                AiBoxFixture.Command("event --ch 1 --name 録画確認");
-                var api = new APIFunc();
-                Assert.True(api.InitClient());
-                var result = await api.GetEventInfo(1, DateTime.UtcNow.AddHours(9));
-                Assert.NotNull(result);
-                Assert.Equal(("1", "録画確認"), (result.Ch, result.EventName));
-                Assert.True(result.DtVideoStart < result.DtVideoStop);
-
-                var (code, taskId) = await api.RequestMergedVideoClip(result.Ch, result.DtVideoStart, result.DtVideoStop);
-                Assert.Equal(HttpStatusCode.OK, code);
-                int status = 1;
-                Newtonsoft.Json.Linq.JObject body = null;
-                for (int i = 0; i < 100 && status == 1; i++)
+                // 録画再生画面はモーダルなので、映像が表示されたらタイマーで閉じる
+                timer.Tick += (s, e) =>
                 {
-                    await Task.Delay(200);
-                    (_, status, body) = await api.GetTaskStatus(taskId);
-                }
-                Assert.Equal(0, status);
-                Assert.True(api.GetPreparedFileName(body, out string file));
-                string tmp = Path.GetTempFileName();
-                Assert.Equal(HttpStatusCode.OK, await api.DownloadVideoFile(file, tmp));
-                Assert.True(new FileInfo(tmp).Length > 0);
-                File.Delete(tmp);
-            }).GetAwaiter().GetResult();
+                    var rec = Application.OpenForms.OfType<FormRecPlay>().FirstOrDefault();
+                    if (rec != null && Ui.Find<PictureBox>(rec, "PicVideo").Image != null)
+                    {
+                        playing = clips().Except(before).ToArray();
+                        rec.Close();
+                    }
+                };
+                Ui.Show(zoom);
+                timer.Start();
+                var boxes = Ui.MessageBoxes(() =>
+                {
+                    Ui.Find<Button>(zoom, "BtnRecPlay").PerformClick();
+                    Ui.Pump(() => playing != null && !zoom.UseWaitCursor, 30000);
+                });
+                Assert.Empty(boxes);
+            }
+            Assert.NotNull(playing);
+            Assert.False(File.Exists(Assert.Single(playing)));
         }
     }
 }

@@ -64,11 +64,6 @@ namespace AIBoxGuardViewer.Tests
         {
             return (T)parent.Controls.Find(name, true).Single();
         }
-
-        public static void Call(object target, string method, params object[] args)
-        {
-            target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
-        }
     }
 
     // テスト用に起動するAI BOXスタンドイン（CH1のみ映像あり）
