@@ -63,10 +63,11 @@ namespace CustomActions
                 RedirectStandardError = true
             }))
             {
-                p.WaitForExit();
                 // Only non-empty standard error counts as failure here; the script's exit code is
-                // never checked.
+                // never checked. It is read to the end before the wait, so a script that fills the
+                // pipe is not left blocked.
                 string errorMsg = p.StandardError.ReadToEnd();
+                p.WaitForExit();
                 if (!string.IsNullOrEmpty(errorMsg))
                 {
                     MessageBox.Show("bat処理中にエラーが発生しました。\r\n" + errorMsg, msgText, MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -49,6 +49,7 @@ namespace AIBoxGuardViewer
                 ClientSys?.Dispose();
                 ClientSnapshots?.Dispose();
                 ClientArmCheck?.Dispose();
+                ClientArmSetList?.ForEach(x => x.Dispose());
                 ClientIOCheck?.Dispose();
                 ClientRelaySet?.Dispose();
                 ClientSnapshotImage?.Dispose();
@@ -56,7 +57,7 @@ namespace AIBoxGuardViewer
                 ClientHnd?.Dispose();
 
                 // URL
-                AIBoxPass = (!string.IsNullOrEmpty(user) && !string.IsNullOrEmpty(pass)) ? $"{(https ? "https" : "http")}://{ip}:{port}" : $"{(https ? "https" : "http")}://";
+                AIBoxPass = $"{(https ? "https" : "http")}://{ip}:{port}";
 
                 // 認証
                 var cred = new CredentialCache();

@@ -27,7 +27,7 @@ namespace AIBoxGuardViewer
                     if (!Directory.Exists(dir)) Directory.CreateDirectory(dir);
                     // One file per local calendar day, appended to, in UTF-8.
                     using (var sw = new StreamWriter($@"{dir}\Log_{DateTime.Now.ToString("yyyyMMdd")}.txt", true, System.Text.Encoding.UTF8))
-                        sw.WriteLine("[{0}]" + str, DateTime.Now);
+                        sw.WriteLine("[{0}]{1}", DateTime.Now, str);
                     DebugWrite("[ログ出力] " + str);
                 }
                 catch (Exception e) { DebugWrite(e); }

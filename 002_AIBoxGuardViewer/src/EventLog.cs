@@ -136,12 +136,12 @@ namespace AIBoxGuardViewer
                         {
                             // Each pass recounts every row in every file and deletes whole days,
                             // oldest first. With a limit of 1000 and 1200 rows, days are removed
-                            // until fewer than 1000 remain.
+                            // until fewer than 1000 remain. The newest day is always kept.
                             while (Load(true,default(DateTime),default(DateTime),true).Count >= AplSet.Xd.EventLogMax)
                             {
                                 var deletefile = Directory.GetFiles(DirEvent, LogFileString + "*.csv")
                                     .Select((f) => new { FilePath = f, Date = DateTime.ParseExact(Path.GetFileNameWithoutExtension(f).Substring(LogFileString.Length), "yyyyMMdd", null) })
-                                    .OrderBy(x => x.Date).FirstOrDefault();
+                                    .OrderByDescending(x => x.Date).Skip(1).LastOrDefault();
 
                                 if (deletefile != null)
                                 {
@@ -160,6 +160,10 @@ namespace AIBoxGuardViewer
                                         }
                                     }
                                     File.Delete(deletefile.FilePath);
+                                }
+                                else
+                                {
+                                    break;
                                 }
                             }
                         }

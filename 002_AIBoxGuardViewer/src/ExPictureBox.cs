@@ -143,8 +143,10 @@ namespace AIBoxGuardViewer
                 if (_Running)
                 {
                     // A copy is shown, so the caller may dispose or reuse its bitmap. The previous
-                    // image is not disposed here.
+                    // copy is disposed here.
+                    var old = Image;
                     Image = image == null ? null : new Bitmap(image);
+                    old?.Dispose();
                 }
             }
             catch (Exception ex) { CommonFunc.ErrLogWrite(ex); }
@@ -172,26 +174,20 @@ namespace AIBoxGuardViewer
         {
             try
             {
-                if (value)
-                {
-                    // The timer is started from the calling thread, while only the label updates
-                    // are marshalled below.
-                    TmShowConnecting.Start();
-                }
-                else
-                {
-                    TmShowConnecting.Stop();
-                }
+                // The timer is started and stopped on the UI thread, whose message loop makes it
+                // tick.
                 if (InvokeRequired)
                 {
                     Invoke(new Action(() =>
                     {
+                        TmShowConnecting.Enabled = value;
                         if (value) LblState.ForeColor = Color.White;
                         LblState.Visible = value;
                     }));
                 }
                 else
                 {
+                    TmShowConnecting.Enabled = value;
                     if (value) LblState.ForeColor = Color.White;
                     LblState.Visible = value;
                 }

@@ -38,6 +38,8 @@ namespace AIBoxGuardViewer
         public bool     CameraConnect       = false;
 
         private bool    FFmpgFileOpenThreadDone  = true;
+        private FFMpegWrap.FFMpegFunc FFmpgFileOpenFunc = null;
+        private readonly object FFmpgFileOpenLock = new object();
         private bool    IpCamDisconnected   = false;
         
         
@@ -181,8 +183,15 @@ namespace AIBoxGuardViewer
         private void FFmpgFileOpenThread(Object arg)
         {
             var FFmpegFunc = (FFMpegWrap.FFMpegFunc)arg;
-            FFmpgFileOpenThreadRet = FFmpegFunc.OpenFile(FFMpegFile);
-            FFmpgFileOpenThreadDone = true;
+            var ret = FFmpegFunc.OpenFile(FFMpegFile);
+            // An open that outlasted the wait of its own attempt leaves the result of the next
+            // attempt alone.
+            lock (FFmpgFileOpenLock) {
+                if (FFmpegFunc == FFmpgFileOpenFunc) {
+                    FFmpgFileOpenThreadRet = ret;
+                    FFmpgFileOpenThreadDone = true;
+                }
+            }
         }
         private void FFmpgFileCloseThread(Object arg)
         {
@@ -215,6 +224,7 @@ namespace AIBoxGuardViewer
                 try {
                     GotFirstFrame = false;
                     var FFmpegFunc = new FFMpegWrap.FFMpegFunc();
+                    System.Threading.Thread thread = null;
 
                     int ret = FFmpegFunc.Init();
                     if (ret != 0) {
@@ -222,10 +232,13 @@ namespace AIBoxGuardViewer
                     }
 
                     if (ret == 0) { 
-                        System.Threading.Thread thread = new System.Threading.Thread(FFmpgFileOpenThread);
+                        thread = new System.Threading.Thread(FFmpgFileOpenThread);
                         thread.Name = "FFmpgFileOpenThread";
-                        FFmpgFileOpenThreadDone = false;
-                        FFmpgFileOpenThreadRet = -1;
+                        lock (FFmpgFileOpenLock) {
+                            FFmpgFileOpenFunc = FFmpegFunc;
+                            FFmpgFileOpenThreadDone = false;
+                            FFmpgFileOpenThreadRet = -1;
+                        }
 
                         thread.Start(FFmpegFunc);
                         var TStart = DateTime.Now;
@@ -324,10 +337,9 @@ namespace AIBoxGuardViewer
                                 }
 
                                 if (this.Visible) {
-                                    // A new bitmap is made for every frame because the UI thread
-                                    // takes it over and disposes of it after SetImage. Hidden
-                                    // boxes skip the copy, but the frame is still marked as
-                                    // consumed below.
+                                    // A new bitmap is made for every frame and disposed of once
+                                    // SetImage has copied it. Hidden boxes skip the copy, but the
+                                    // frame is still marked as consumed below.
                                     var bmp = CopyFrame(FFmpegFunc, iSize);
 
                                     if (!ProcNewFrameThreadStop) {
@@ -339,12 +351,12 @@ namespace AIBoxGuardViewer
                                             // the loop.
                                             this.Invoke(new Action(() => {
                                                 SetImage(bmp);
-                                                bmp.Dispose();
                                             }));
                                         } catch (Exception ex) {
                                             CommonFunc.DebugWrite(ex);
                                         }
                                     }
+                                    bmp.Dispose();
                                 }
 
                                 // Clearing the flag hands the frame slot back to the decoder, so
@@ -364,10 +376,14 @@ namespace AIBoxGuardViewer
                     }
 
                     // Stopping and closing run on a separate thread so that a slow close of a dead
-                    // stream does not hold up the retry or shutdown of this loop.
-                    var thread1 = new System.Threading.Thread(FFmpgFileCloseThread);
+                    // stream does not hold up the retry or shutdown of this loop. An open that is
+                    // still running is waited for before the instance is closed.
+                    var thread1 = new System.Threading.Thread(() => {
+                        thread?.Join();
+                        FFmpgFileCloseThread(FFmpegFunc);
+                    });
                     thread1.Name = "FFmpgFileCloseThread";
-                    thread1.Start(FFmpegFunc);
+                    thread1.Start();
 
 
                     // After a failure or a drop, the box shows the connecting state and waits up

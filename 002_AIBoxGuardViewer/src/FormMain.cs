@@ -656,7 +656,7 @@ namespace AIBoxGuardViewer
             {
                 if (RadBtnCam1.Checked)
                 {
-                    if (CamViewSelectIdx >= 0)
+                    if (CamViewSelectIdx > 0)
                     {
                         CamViewSelectIdx--;
                     }
@@ -704,7 +704,7 @@ namespace AIBoxGuardViewer
                 if (RadBtnCam1.Checked)
                 {
                     int camCount = AplSet.Mode4ch ? 4 : 8;
-                    if (CamViewSelectIdx <= camCount - 1)
+                    if (CamViewSelectIdx < camCount - 1)
                     {
                         CamViewSelectIdx++;
                     }
@@ -872,10 +872,12 @@ namespace AIBoxGuardViewer
                 }
                 else if (viewMode == 4)
                 {
-                    if (!RadBtnCam4.Checked)
+                    if (RadBtnCam4.Checked)
                     {
-                        RadBtnCam4.Checked = true;
+                        // 既に４分割表示選択されていたら、イベント発生カメラのグループに切り替える
+                        RadBtnCam4.Checked = false;
                     }
+                    RadBtnCam4.Checked = true;
                 }
                 else if (viewMode == 8)
                 {
@@ -1433,7 +1435,7 @@ namespace AIBoxGuardViewer
                                 (HttpStatusCode code2, Bitmap bmp) = await Api.GetSnapshots(imageNames[ch]);
                                 if (code2.Equals(HttpStatusCode.OK) && bmp != null)
                                 {
-                                    ExPicCams[ch].SetImage((Bitmap)bmp.Clone());
+                                    ExPicCams[ch].SetImage(bmp);
                                 }
                                 if (bmp != null)
                                 {
@@ -1784,6 +1786,7 @@ namespace AIBoxGuardViewer
                                                 info.Bmp = new Bitmap(bmp);
                                             }
                                             string path = await EventLog.SaveAsync(info);
+                                            info.Bmp?.Dispose();
                                             if (!string.IsNullOrEmpty(path))
                                             {
                                                 info.ImgFile = path;
@@ -1797,14 +1800,15 @@ namespace AIBoxGuardViewer
                                                 EventOccurCams.AddIdx(int.Parse(actionEvent.Info.ch) - 1);
                                             }));
 
+                                            bmp?.Dispose();
                                             bmp = null;
+                                            response.StatusCode = (int)HttpStatusCode.OK;
                                         }
                                         catch (Exception ex)
                                         {
                                             response.StatusCode = (int)HttpStatusCode.NotFound;
                                             CommonFunc.ErrLogWrite(ex);
                                         }
-                                        response.StatusCode = (int)HttpStatusCode.OK;
                                     }
                                     else
                                     {

@@ -204,12 +204,13 @@ namespace AIBoxGuardViewer
                     UserFunc.LoginUser.Perm >= UserFunc.Permisson.Admin);
                 if (ChkAutoLogin.Checked)
                 {
+                    var selectedUid = CmbAutoLoginUid.Text;
                     CmbAutoLoginUid.Items.Clear();
                     foreach (var uInfo in Users)
                     {
                         CmbAutoLoginUid.Items.Add(uInfo.Uid);
                     }
-                    CmbAutoLoginUid.SelectedIndex = 0;
+                    CmbAutoLoginUid.SelectedIndex = Math.Max(CmbAutoLoginUid.Items.IndexOf(selectedUid), 0);
                 }
                 else
                 {

@@ -230,11 +230,19 @@ namespace AIBoxGuardViewer
                 // 自分自身のプロセスIDは無視する
                 if (checkProc.Id != curProc.Id)
                 {
-                    if (string.Compare(checkProc.MainModule.FileName,
-                            curProc.MainModule.FileName, true) == 0)
+                    try
                     {
-                        // 同じフルパスを持つプロセスが見つかった！
-                        return checkProc;
+                        if (string.Compare(checkProc.MainModule.FileName,
+                                curProc.MainModule.FileName, true) == 0)
+                        {
+                            // 同じフルパスを持つプロセスが見つかった！
+                            return checkProc;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        // 別ユーザーや管理者権限のプロセスはモジュールを読めないため、対象外とする
+                        CommonFunc.ErrLogWrite(ex);
                     }
                 }
             }

@@ -128,7 +128,7 @@ namespace AIBoxGuardViewer
 
                 if (File.Exists(file))
                 {
-                    File.SetAttributes(file, File.GetAttributes(file) & ~FileAttributes.ReadOnly);
+                    File.SetAttributes(file, File.GetAttributes(file) & ~(FileAttributes.ReadOnly | FileAttributes.Hidden));
                 }
 
                 using (FileStream fs = new FileStream(file, FileMode.Create))

@@ -54,6 +54,11 @@ namespace AIBoxGuardViewer.Tests
                 Assert.Contains("model: SE-AIBOX-08A", boxes[0]);
                 Assert.Equal(AiBoxFixture.Mac, Ui.Find<TextBox>(form, "TxtBoxMac").Text);
 
+                // ユーザー名とパスワードが空でも接続先のURLは同じ
+                Ui.Find<TextBox>(form, "TxtBoxAIBoxUser").Text = Ui.Find<TextBox>(form, "TxtBoxAIBoxPass").Text = "";
+                boxes = Ui.MessageBoxes(() => Ui.Find<Button>(form, "BtnConnect").PerformClick(), 1);
+                Assert.StartsWith("SECURE AI BOXとの接続に成功しました。", boxes.Single());
+
                 Ui.Find<NumericUpDown>(form, "NumAIBoxPort").Value = AiBoxFixture.Port + 1;
                 boxes = Ui.MessageBoxes(() => Ui.Find<Button>(form, "BtnConnect").PerformClick(), 1);
                 Assert.StartsWith("SECURE AI BOXとの接続に失敗しました。", boxes.Single());
@@ -79,6 +84,20 @@ namespace AIBoxGuardViewer.Tests
                 Assert.True(File.Exists(info.ImgFile));
                 Assert.True(Ui.Find<Button>(form, "BtnBuzStop").Enabled);
 
+                // ４分割表示中に別グループのカメラでイベントが起きたら、そのグループに切り替わる
+                Ui.Find<Button>(form, "BtnClear").PerformClick();
+                var split = Ui.Find<TableLayoutPanel>(form, "TableLayoutPanelCam");
+                foreach (int ch in new[] { 5, 6 })
+                {
+                    push = Task.Run(() => AiBoxFixture.Command($"event --ch {ch}"));
+                    Assert.True(Ui.Pump(() => push.IsCompleted && list.Items[0].SubItems[2].Text == ch.ToString()));
+                }
+                Ui.Find<Button>(form, "BtnCamLeft").PerformClick();
+                Assert.Equal(new[] { 0, 1, 2, 3 }, split.Controls.Cast<ExPictureBoxCam>().Select(p => p.Idx));
+                push = Task.Run(() => AiBoxFixture.Command("event --ch 7"));
+                Assert.True(Ui.Pump(() => push.IsCompleted && list.Items[0].SubItems[2].Text == "7"));
+                Assert.Equal(new[] { 4, 5, 6, 7 }, split.Controls.Cast<ExPictureBoxCam>().Select(p => p.Idx));
+
                 Task.Run(() => AiBoxFixture.Command("alarmin --id 2 --state on")).Wait();
                 Assert.True(Ui.Pump(() => row("入力状態切替 OFF→ON") != null));
                 Assert.Equal("ON", Ui.Find<Label>(form, "LblAlarmCh2").Text);
@@ -100,7 +119,11 @@ namespace AIBoxGuardViewer.Tests
                 pic.DoConnect = true;
                 pic.ConnectCam();
                 Assert.True(Ui.Pump(() => pic.Image != null));
-                Assert.Equal(320, pic.Image.Width);
+                var first = pic.Image;
+                Assert.Equal(320, first.Width);
+                // 次のフレームが表示されたら前のフレームは破棄されている
+                Assert.True(Ui.Pump(() => pic.Image != first));
+                Assert.Throws<ArgumentException>(() => first.Width);
                 pic.DisconnectCameraAsync();
                 Assert.True(Ui.Pump(() => pic.Image == null));
             }

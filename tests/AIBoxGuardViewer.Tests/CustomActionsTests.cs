@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
 using System.Configuration.Install;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace AIBoxGuardViewer.Tests
@@ -25,6 +27,14 @@ namespace AIBoxGuardViewer.Tests
             var boxes = Ui.MessageBoxes(() => installer.Install(new Hashtable()), 1);
             Assert.StartsWith("bat処理中にエラーが発生しました。", boxes[0]);
             Assert.Contains("firewall_add.bat", boxes[0]);
+
+            // パイプの容量を超える標準エラー出力も、終了を待つ前に読み切る
+            string cmd = Path.Combine(dir, "cmd.exe");
+            File.WriteAllText(cmd, "#!/bin/sh\ntimeout 5 python3 -c \"import sys; sys.stderr.write('error\\n' * 12000)\"\n");
+            Process.Start("chmod", "+x " + cmd).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", dir + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            boxes = Ui.MessageBoxes(() => installer.Install(new Hashtable()), 1);
+            Assert.Equal(12000, boxes[0].Split('\n').Count(line => line == "error"));
             Directory.Delete(dir, true);
         }
     }

@@ -59,6 +59,11 @@ namespace AIBoxGuardViewer.Tests
             Assert.False(File.Exists(img));
             Assert.False(File.Exists(Path.Combine(DirEvent, "EventLog_20260105.csv")));
             Assert.Equal(new[] { "新しい操作" }, EventLog.Load(true, default, default, false).Select(i => i.EventName));
+
+            // 当日のファイルしかなければ、制限値に達しても当日の記録は残る
+            EventLog.SaveAsync(Info(DateTime.Now, "操作2")).Wait();
+            EventLog.SaveAsync(Info(DateTime.Now, "操作3")).Wait();
+            Assert.Equal(3, EventLog.Load(true, default, default, true).Count);
         }
 
         [Fact]

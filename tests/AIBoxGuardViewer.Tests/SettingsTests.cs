@@ -64,6 +64,20 @@ namespace AIBoxGuardViewer.Tests
                     Assert.Equal(2, Ui.Find<ListView>(form, "ListViewUsers").Items.Count);
                 }
             }
+
+            // ユーザーを削除しても、自動ログインのユーザーは選ばれたまま保存される
+            AplSet.Xd = new XMLData { AutoLoginUid = "user" };
+            UserFunc.Users.Add(new UserFunc.Userinfo { Uid = "guest", Pass = "Guest123", Perm = UserFunc.Permisson.View });
+            UserFunc.LoginUser = UserFunc.Users[0];
+            using (var form = new FormSetUser())
+            {
+                Ui.Show(form);
+                Ui.Find<ListView>(form, "ListViewUsers").Items[2].Selected = true;
+                Ui.Find<Button>(form, "BtnDel").PerformClick();
+                Ui.Find<Button>(form, "BtnOk").PerformClick();
+                Assert.Equal(new[] { "admin", "user" }, UserFunc.Users.ConvertAll(u => u.Uid));
+                Assert.Equal("user", AplSet.Xd.AutoLoginUid);
+            }
         }
     }
 
