@@ -30,11 +30,11 @@ namespace AIBoxGuardViewer.Tests
 
             // パイプの容量を超える標準エラー出力も、終了を待つ前に読み切る
             string cmd = Path.Combine(dir, "cmd.exe");
-            File.WriteAllText(cmd, "#!/bin/sh\ntimeout 5 python3 -c \"import sys; sys.stderr.write('error\\n' * 12000)\"\n");
+            File.WriteAllText(cmd, "#!/bin/sh\ntimeout 5 python3 -c \"import sys; sys.stderr.write(('x' * 100 + '\\n') * 700)\"\n");
             Process.Start("chmod", "+x " + cmd).WaitForExit();
             Environment.SetEnvironmentVariable("PATH", dir + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
             boxes = Ui.MessageBoxes(() => installer.Install(new Hashtable()), 1);
-            Assert.Equal(12000, boxes[0].Split('\n').Count(line => line == "error"));
+            Assert.Equal(700, boxes[0].Split('\n').Count(line => line == new string('x', 100)));
             Directory.Delete(dir, true);
         }
     }
