@@ -17,7 +17,7 @@ namespace AIBoxGuardViewer
     public class APIFunc
     {
         // デバイス
-        private string AIBoxPass;                   // アクセス先URL
+        private string AIBoxUrl;                    // アクセス先URL
         private HttpClientHandler ClientHnd;        // ハンドラ
         private HttpClient ClientSys;               // システム情報
         private HttpClient ClientSnapshots;         // スナップ画像用
@@ -57,13 +57,13 @@ namespace AIBoxGuardViewer
                 ClientHnd?.Dispose();
 
                 // URL
-                AIBoxPass = $"{(https ? "https" : "http")}://{ip}:{port}";
+                AIBoxUrl = $"{(https ? "https" : "http")}://{ip}:{port}";
 
                 // 認証
                 var cred = new CredentialCache();
                 if (!string.IsNullOrEmpty(user) && !string.IsNullOrEmpty(pass))
                 {
-                    cred.Add(new Uri(AIBoxPass + "/api/"), "Digest", new System.Net.NetworkCredential(user, pass));
+                    cred.Add(new Uri(AIBoxUrl + "/api/"), "Digest", new System.Net.NetworkCredential(user, pass));
                 }
 
                 // ハンドラ
@@ -154,7 +154,7 @@ namespace AIBoxGuardViewer
                 using (HttpRequestMessage req = new HttpRequestMessage())
                 {
                     req.Method = HttpMethod.Get;
-                    req.RequestUri = new Uri($"{AIBoxPass}/api/system/info/");
+                    req.RequestUri = new Uri($"{AIBoxUrl}/api/system/info/");
 
                     using (var res = await ClientSys.SendAsync(req))
                     {
@@ -202,7 +202,7 @@ namespace AIBoxGuardViewer
                 using (HttpRequestMessage req = new HttpRequestMessage())
                 {
                     req.Method = HttpMethod.Get;
-                    req.RequestUri = new Uri($"{AIBoxPass}/api/snapshot/image_list/");
+                    req.RequestUri = new Uri($"{AIBoxUrl}/api/snapshot/image_list/");
 
                     using (var res = await ClientSnapshots.SendAsync(req))
                     {
@@ -249,7 +249,7 @@ namespace AIBoxGuardViewer
                 using (HttpRequestMessage req = new HttpRequestMessage())
                 {
                     req.Method = HttpMethod.Get;
-                    req.RequestUri = new Uri($"{AIBoxPass}/snapshots/" + file);
+                    req.RequestUri = new Uri($"{AIBoxUrl}/snapshots/" + file);
 
                     using (var res = await ClientSnapshots.SendAsync(req))
                     {
@@ -315,7 +315,7 @@ namespace AIBoxGuardViewer
                 using (HttpRequestMessage req = new HttpRequestMessage())
                 {
                     req.Method = HttpMethod.Get;
-                    req.RequestUri = new Uri($"{AIBoxPass}/api/source/videos/");
+                    req.RequestUri = new Uri($"{AIBoxUrl}/api/source/videos/");
 
                     using (var res = await ClientSys.SendAsync(req))
                     {
@@ -372,7 +372,7 @@ namespace AIBoxGuardViewer
                 using (HttpRequestMessage req = new HttpRequestMessage())
                 {
                     req.Method = HttpMethod.Get;
-                    req.RequestUri = new Uri($"{AIBoxPass}/api/apps/system/disarm/status/");
+                    req.RequestUri = new Uri($"{AIBoxUrl}/api/apps/system/disarm/status/");
 
                     using (var res = await ClientArmCheck.SendAsync(req))
                     {
@@ -428,7 +428,7 @@ namespace AIBoxGuardViewer
                 using (HttpRequestMessage req = new HttpRequestMessage())
                 {
                     req.Method = HttpMethod.Put;
-                    req.RequestUri = new Uri($"{AIBoxPass}/api/apps/system/disarm/status/");
+                    req.RequestUri = new Uri($"{AIBoxUrl}/api/apps/system/disarm/status/");
                     req.Content = new StringContent(json, Encoding.UTF8, @"application/json");
 
                     using (var res = await ClientArmSetList[ch - 1].SendAsync(req))
@@ -482,7 +482,7 @@ namespace AIBoxGuardViewer
                 using (HttpRequestMessage req = new HttpRequestMessage())
                 {
                     req.Method = HttpMethod.Get;
-                    req.RequestUri = new Uri($"{AIBoxPass}/api/apps/system/alarmin/");
+                    req.RequestUri = new Uri($"{AIBoxUrl}/api/apps/system/alarmin/");
 
                     using (var res = await ClientIOCheck.SendAsync(req))
                     {
@@ -531,7 +531,7 @@ namespace AIBoxGuardViewer
                 using (HttpRequestMessage req = new HttpRequestMessage())
                 {
                     req.Method = HttpMethod.Get;
-                    req.RequestUri = new Uri($"{AIBoxPass}/api/apps/system/relay/");
+                    req.RequestUri = new Uri($"{AIBoxUrl}/api/apps/system/relay/");
 
                     using (var res = await ClientIOCheck.SendAsync(req))
                     {
@@ -576,7 +576,7 @@ namespace AIBoxGuardViewer
                 using (HttpRequestMessage req = new HttpRequestMessage())
                 {
                     req.Method = HttpMethod.Put;
-                    req.RequestUri = new Uri($"{AIBoxPass}/api/apps/system/relay/{id}/?state={(state ? "on" : "off")}");
+                    req.RequestUri = new Uri($"{AIBoxUrl}/api/apps/system/relay/{id}/?state={(state ? "on" : "off")}");
 
                     using (var res = await ClientRelaySet.SendAsync(req))
                     {
@@ -620,7 +620,7 @@ namespace AIBoxGuardViewer
                 using (HttpRequestMessage req = new HttpRequestMessage())
                 {
                     req.Method = HttpMethod.Get;
-                    req.RequestUri = new Uri($"{AIBoxPass}/api/snapshot/jpeg/?ch={ch}&timestamp_us={ts}");
+                    req.RequestUri = new Uri($"{AIBoxUrl}/api/snapshot/jpeg/?ch={ch}&timestamp_us={ts}");
 
                     using (var res = await ClientSnapshotImage.SendAsync(req))
                     {
@@ -672,7 +672,7 @@ namespace AIBoxGuardViewer
                 using (HttpRequestMessage req = new HttpRequestMessage())
                 {
                     req.Method = HttpMethod.Get;
-                    req.RequestUri = new Uri($"{AIBoxPass}/api/rec/task/{taskId}/");
+                    req.RequestUri = new Uri($"{AIBoxUrl}/api/rec/task/{taskId}/");
 
                     using (var res = await ClientRecord.SendAsync(req))
                     {
@@ -742,7 +742,7 @@ namespace AIBoxGuardViewer
                 using (HttpRequestMessage req = new HttpRequestMessage())
                 {
                     req.Method = HttpMethod.Get;
-                    req.RequestUri = new Uri($"{AIBoxPass}/api/rec/search/events/?ipp=1&ch={ch}&prev_ts={ts}");
+                    req.RequestUri = new Uri($"{AIBoxUrl}/api/rec/search/events/?ipp=1&ch={ch}&prev_ts={ts}");
 
                     using (var res = await ClientRecord.SendAsync(req))
                     {
@@ -813,7 +813,7 @@ namespace AIBoxGuardViewer
                 using (HttpRequestMessage req = new HttpRequestMessage())
                 {
                     req.Method = HttpMethod.Get;
-                    req.RequestUri = new Uri($"{AIBoxPass}/api/rec/merged-video/?sts_us={tsStart}&ets_us={tsEnd}&ch={ch}");
+                    req.RequestUri = new Uri($"{AIBoxUrl}/api/rec/merged-video/?sts_us={tsStart}&ets_us={tsEnd}&ch={ch}");
 
                     using (var res = await ClientRecord.SendAsync(req))
                     {
@@ -937,7 +937,7 @@ namespace AIBoxGuardViewer
                 using (HttpRequestMessage req = new HttpRequestMessage())
                 {
                     req.Method = HttpMethod.Get;
-                    req.RequestUri = new Uri($"{AIBoxPass}/api/rec/file/data/{file}");
+                    req.RequestUri = new Uri($"{AIBoxUrl}/api/rec/file/data/{file}");
 
                     using (var res = await ClientRecord.SendAsync(req))
                     {
