@@ -13,8 +13,8 @@ namespace AIBoxGuardViewer
         {
             this.InitializeComponent();
 
-            this.NumEventLog.Minimum = 1000;
-            this.NumEventLog.Maximum = 99999999;
+            this.NumEventLog.Minimum = AplSet.EventLogMaxLimitLow;
+            this.NumEventLog.Maximum = AplSet.EventLogMaxLimitUp;
         }
 
         /// <summary>接続設定変更フラグ</summary>
@@ -53,13 +53,13 @@ namespace AIBoxGuardViewer
                 this.NumEventLog.Value = AplSet.Xd.EventLogMax;
 
                 // 更新権限有の場合
-                var isPowerUset = (int)UserFunc.LoginUser.Perm >= 2;
-                // Level 2 or higher may edit. For lower levels, both groups and OK are disabled,
+                var isPowerUser = UserFunc.LoginUser.Perm >= UserFunc.Permisson.Admin;
+                // Administrators may edit. For lower levels, both groups and OK are disabled,
                 // so this dialog cannot save anything.
-                this.GrpEventLog.Enabled = this.GrpAIBox.Enabled = this.BtnOk.Enabled = isPowerUset;
+                this.GrpEventLog.Enabled = this.GrpAIBox.Enabled = this.BtnOk.Enabled = isPowerUser;
 
                 // AI BOX ユーザー名、パスワードは空白にしておく
-                if (!isPowerUset)
+                if (!isPowerUser)
                 {
                     // The saved login is not shown to users who cannot edit. Because OK is
                     // disabled, these blanks are never written back.
@@ -194,7 +194,7 @@ namespace AIBoxGuardViewer
                 AplSet.Xd.AIBoxMac = TxtBoxMac.Text;
                 int max = (int)NumEventLog.Value;
                 // This clamps to the same range as the control. For example, 500 becomes 1000.
-                AplSet.Xd.EventLogMax = max < 1000 ? 1000 : max > 99999999 ? 99999999 : max;
+                AplSet.Xd.EventLogMax = max < AplSet.EventLogMaxLimitLow ? AplSet.EventLogMaxLimitLow : max > AplSet.EventLogMaxLimitUp ? AplSet.EventLogMaxLimitUp : max;
                 // 設定保存
                 AplSet.SaveSetting();
                 // The dialog closes only after SaveSetting succeeds. If the save throws, the
