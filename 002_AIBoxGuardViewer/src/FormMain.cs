@@ -85,8 +85,7 @@ namespace AIBoxGuardViewer
             InitializeComponent();
 
             // ビルドバージョン表示 
-            Assembly therefAssembly = Assembly.GetExecutingAssembly();
-            AssemblyName nameAssembly = therefAssembly.GetName();
+            AssemblyName nameAssembly = Assembly.GetExecutingAssembly().GetName();
             string str = nameAssembly.Version.Major.ToString() + "." + nameAssembly.Version.Minor.ToString() + "." + nameAssembly.Version.Build.ToString() + "." + nameAssembly.Version.Revision.ToString();
             Text += string.Format("  Ver.{0}", str);
 
@@ -1135,7 +1134,7 @@ namespace AIBoxGuardViewer
                     {
                         bool arm = ch == 0
                             ? disarmStatus.master.Equals("arm")
-                            : disarmStatus.channels[ch - 1].Equals("arm") ? true : false;
+                            : disarmStatus.channels[ch - 1].Equals("arm");
                         // 評価値に変化があれば表示変更、ログ書き込み
                         if (!ArmStateList[ch].Equals(arm) || ArmCheckInit)
                         {
@@ -1257,7 +1256,7 @@ namespace AIBoxGuardViewer
                 if (code.Equals(HttpStatusCode.OK) && TmIOCheck != null && TmIOCheck.Enabled)
                 {
                     // 出力状態
-                    bool relay = outStateList[0] == "1" ? true : false;
+                    bool relay = outStateList[0] == "1";
                     // 評価値に変化があれば表示変更、ログ書き込み
                     if (!RelayState.Equals(relay) || RelayCheckInit)
                     {
@@ -1297,7 +1296,7 @@ namespace AIBoxGuardViewer
                 {
                     for (int ch = 0; ch < inStateList.Count; ch++)
                     {
-                        bool alarm = inStateList[ch].state.Equals("1") ? true : false;
+                        bool alarm = inStateList[ch].state.Equals("1");
                         // 評価値に変化があれば表示変更、ログ書き込み
                         if (!AlarmStateList[ch].Equals(alarm) || AlarmCheckInit)
                         {
@@ -1767,17 +1766,8 @@ namespace AIBoxGuardViewer
                                                 CamCh = true,
                                                 Uid = UserFunc.LoginUserID
                                             };
-                                            if (DateTime.TryParse(actionEvent.Info.date_time, out info.Time))
-                                            {
-                                            }
-                                            else
-                                            {
-                                                info.Time = default;
-                                            }
-                                            if (int.TryParse(actionEvent.Info.ch, out info.Ch))
-                                            {
-                                            }
-                                            else
+                                            DateTime.TryParse(actionEvent.Info.date_time, out info.Time);
+                                            if (!int.TryParse(actionEvent.Info.ch, out info.Ch))
                                             {
                                                 info.Ch = -1;
                                             }

@@ -10,7 +10,7 @@ namespace AIBoxGuardViewer
         /// Null when the image-only constructor is used; the play button is hidden then, so
         /// BtnRecPlay_Click never runs without it.
         /// </summary>
-        private AIBoxGuardViewer.EventLog.LogInfo Info;
+        private EventLog.LogInfo Info;
 
         public FormPicZoom(Image img)
         {
@@ -25,7 +25,7 @@ namespace AIBoxGuardViewer
             BtnRecPlay.Visible = false;
         }
 
-        public FormPicZoom(Image img, AIBoxGuardViewer.EventLog.LogInfo info)
+        public FormPicZoom(Image img, EventLog.LogInfo info)
         {
             InitializeComponent();
             PicImg.Image = img;
@@ -37,12 +37,12 @@ namespace AIBoxGuardViewer
             {
                 LblEventInfo.Text += string.Format("\r\nCH：{0}", info.Ch);
             }
-            if (string.IsNullOrEmpty(info.SavedCamName) == false)
+            if (!string.IsNullOrEmpty(info.SavedCamName))
             {
                 LblEventInfo.Text += string.Format("\r\nカメラ名：{0}", info.SavedCamName);
             }
             LblEventInfo.Text += string.Format("\r\nイベント名：{0}", info.EventName);
-            if (string.IsNullOrEmpty(info.Uid) == false)
+            if (!string.IsNullOrEmpty(info.Uid))
             {
                 LblEventInfo.Text += string.Format("\r\nユーザー：{0}", info.Uid);
             }
@@ -73,21 +73,21 @@ namespace AIBoxGuardViewer
             try
             {
                 APIFunc api = new APIFunc();
-                if (api.InitClient() == false)
+                if (!api.InitClient())
                 {
-                    _ = System.Windows.Forms.MessageBox.Show("接続設定が異常です。設定を見直してください。", this.Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    MessageBox.Show("接続設定が異常です。設定を見直してください。", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
                 APIFunc.EventInfoResult result = await api.GetEventInfo(Info.Ch, Info.Time);
                 if (result == null)
                 {
-                    _ = System.Windows.Forms.MessageBox.Show("イベント情報が取得できませんでした。\r\nSECURE AI BOXを確認してください。", this.Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    MessageBox.Show("イベント情報が取得できませんでした。\r\nSECURE AI BOXを確認してください。", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
                 // ShowDialog does not dispose the form, so using releases it once playback closes.
                 using (FormRecPlay frm = new FormRecPlay(result, Info.Time, Info.Ch, Info.SavedCamName))
                 {
-                    _ = frm.ShowDialog();
+                    frm.ShowDialog();
                 }
             }
             catch (Exception ex)
