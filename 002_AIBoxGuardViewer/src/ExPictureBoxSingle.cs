@@ -224,7 +224,7 @@ namespace AIBoxGuardViewer
                 try {
                     GotFirstFrame = false;
                     var FFmpegFunc = new FFMpegWrap.FFMpegFunc();
-                    System.Threading.Thread thread = null;
+                    System.Threading.Thread openThread = null;
 
                     int ret = FFmpegFunc.Init();
                     if (ret != 0) {
@@ -232,15 +232,15 @@ namespace AIBoxGuardViewer
                     }
 
                     if (ret == 0) { 
-                        thread = new System.Threading.Thread(FFmpgFileOpenThread);
-                        thread.Name = "FFmpgFileOpenThread";
+                        openThread = new System.Threading.Thread(FFmpgFileOpenThread);
+                        openThread.Name = "FFmpgFileOpenThread";
                         lock (FFmpgFileOpenLock) {
                             FFmpgFileOpenFunc = FFmpegFunc;
                             FFmpgFileOpenThreadDone = false;
                             FFmpgFileOpenThreadRet = -1;
                         }
 
-                        thread.Start(FFmpegFunc);
+                        openThread.Start(FFmpegFunc);
                         var TStart = DateTime.Now;
                         // The open is waited for on this thread in 100 ms steps for up to 10 s,
                         // and a stop request also ends the wait.
@@ -378,12 +378,12 @@ namespace AIBoxGuardViewer
                     // Stopping and closing run on a separate thread so that a slow close of a dead
                     // stream does not hold up the retry or shutdown of this loop. An open that is
                     // still running is waited for before the instance is closed.
-                    var thread1 = new System.Threading.Thread(() => {
-                        thread?.Join();
+                    var closeThread = new System.Threading.Thread(() => {
+                        openThread?.Join();
                         FFmpgFileCloseThread(FFmpegFunc);
                     });
-                    thread1.Name = "FFmpgFileCloseThread";
-                    thread1.Start();
+                    closeThread.Name = "FFmpgFileCloseThread";
+                    closeThread.Start();
 
 
                     // After a failure or a drop, the box shows the connecting state and waits up
@@ -428,10 +428,10 @@ namespace AIBoxGuardViewer
                     int Len = bmpdat.Width * 3;
                     byte[] WorkBuf = new byte[Len];
                     for (int iRow = 0; iRow < bmpdat.Height; iRow++) {
-                        IntPtr nptr1 = nptr + iRow * Len;
-                        IntPtr nptr2 = bmpdat.Scan0 + iRow * bmpdat.Stride;
-                        Marshal.Copy(nptr1, WorkBuf, 0, WorkBuf.Length);
-                        Marshal.Copy(WorkBuf, 0, nptr2, WorkBuf.Length);
+                        IntPtr srcRow = nptr + iRow * Len;
+                        IntPtr dstRow = bmpdat.Scan0 + iRow * bmpdat.Stride;
+                        Marshal.Copy(srcRow, WorkBuf, 0, WorkBuf.Length);
+                        Marshal.Copy(WorkBuf, 0, dstRow, WorkBuf.Length);
                     }
                 }
             } catch (Exception ex) {
