@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-#pragma warning disable CS8602, CS8600, CS8604, CS8632
 namespace AIBoxGuardViewer
 {
     public partial class FormSetUser : Form
@@ -158,7 +157,7 @@ namespace AIBoxGuardViewer
         // ------------------------------------------------
         // リストビュー項目選択変更
         // ------------------------------------------------
-        private void ListViewUsers_SelectedIndexChanged(object? sender, EventArgs e)
+        private void ListViewUsers_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
             {
@@ -184,7 +183,7 @@ namespace AIBoxGuardViewer
                 CommonFunc.ShowErrMsgBox(ex, Text);
             }
         }
-        private void ListViewUsers_DoubleClick(object? sender, EventArgs e)
+        private void ListViewUsers_DoubleClick(object sender, EventArgs e)
         {
             if (BtnEdit.Enabled)
             {
@@ -196,7 +195,7 @@ namespace AIBoxGuardViewer
         // ------------------------------------------------
         // 自動ログインチェック変更
         // ------------------------------------------------
-        private void ChkAutoLogin_CheckedChanged(object? sender, EventArgs e)
+        private void ChkAutoLogin_CheckedChanged(object sender, EventArgs e)
         {
             try
             {

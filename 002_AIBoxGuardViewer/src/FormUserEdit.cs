@@ -4,7 +4,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 namespace AIBoxGuardViewer
 {
-#pragma warning disable CS8602, CS8600, CS8604
     public partial class FormUserEdit : Form
     {
         private List<UserFunc.Userinfo> Users;
