@@ -17,7 +17,7 @@ namespace AIBoxGuardViewer.Tests
             Environment.SetEnvironmentVariable("PATH", bin + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
             string dir = Path.Combine(Path.GetTempPath(), "customactions_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(AiBoxFixture.Root, "002_AIBoxGuardViewer", "firewall_add.bat"), Path.Combine(dir, "firewall_add.bat"));
+            File.Copy(Path.Combine(AiBoxFixture.Root, "AIBoxGuardViewer", "firewall_add.bat"), Path.Combine(dir, "firewall_add.bat"));
             var installer = new CustomActions.CustomActions { Context = new InstallContext() };
             installer.Context.Parameters["targetdir"] = dir;
 
